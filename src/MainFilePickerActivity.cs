@@ -28,7 +28,7 @@ namespace lite.iscoutfmm2017.dalleno
 	using Uri = Android.Net.Uri;
 	using AlertDialog = Android.App.AlertDialog;
 
-	[Activity(Label = "File Picker", Theme = "@style/ActionBarTheme")]
+	[Activity(Label = "File Picker", MainLauncher = true, Theme = "@style/ActionBarTheme")]
 	public partial class MainFilePickerActivity : ActionBarActivity
 	{
 
@@ -331,6 +331,23 @@ namespace lite.iscoutfmm2017.dalleno
 			StartActivity(intent);
 		}
 		#endregion StartScoutActivity
+
+		/// <summary>
+		/// The drawer passes the row's text, so its index in LeftMenuItems picks the action.
+		/// </summary>
+		public void LeftItemClick(string str)
+		{
+			switch (LeftMenuItems().FindIndex(i => i.ToString() == str))
+			{
+				case 0:
+				case 1:
+					OpenRedirectPage(this, EventArgs.Empty);
+					break;
+				case 2:
+					Finish();
+					break;
+			}
+		}
 
 		/// <summary>
 		/// Rights the item_ click.

@@ -62,6 +62,7 @@ namespace lite.iscoutfmm2017.dalleno
 
         public string path;
         public string savepath;
+        public string GS;
         public int tabName;
         public FMMDate gameDate;
         public bool setList;
@@ -310,6 +311,29 @@ namespace lite.iscoutfmm2017.dalleno
             StartActivity (intent);
         }
 
+        /// <summary>
+        /// The drawer passes the row's text, so its index in LeftMenuItems picks the action.
+        /// </summary>
+        public void LeftItemClick (string str)
+        {
+            switch (LeftMenuItems ().FindIndex (i => i.ToString () == str)) {
+                case 0:
+                case 1:
+                    PurchaseFullEditionClick (this, EventArgs.Empty);
+                    break;
+                case 2:
+                    Reload ();
+                    break;
+                case 3:
+                    Toast.MakeText (this, GS, ToastLength.Long).Show ();
+                    break;
+                case 4:
+                    mDrawerLayout.OpenDrawer (mRightDrawer);
+                    mDrawerLayout.CloseDrawer (mLeftDrawer);
+                    break;
+            }
+        }
+
         public void HelpItemClick (string str)
         {
             List<string> help_items = new List<string> (Resources.GetStringArray (Resource.Array.help_array));
@@ -431,7 +455,7 @@ namespace lite.iscoutfmm2017.dalleno
             string humanmanager = headerstring.Substring (hmStart, hmEnd - hmStart);
             string teamyourmanaging = headerstring2.Substring (tmStart, tmEnd - tmStart);
 
-            string GS = "Save Game Manager: " + humanmanager + " | Team Managing: " + teamyourmanaging;
+            GS = "Save Game Manager: " + humanmanager + " | Team Managing: " + teamyourmanaging;
 
             // These reads only advance the stream. Their widths and order must match the save
             // layout.

@@ -41,7 +41,7 @@ namespace lite.iscoutfmm2017.dalleno.Adaptors
 			case 1:
 				return new MainShortListFragment ();
 			case 2:
-				return new MainStaffListFragment ();
+				return new MainStaffListFragment (NonPlayerPeople);
 			default:
 				return new MainPlayerListFragment (PlayerPeople);
 			}

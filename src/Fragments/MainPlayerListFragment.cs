@@ -1,7 +1,6 @@
 namespace lite.iscoutfmm2017.dalleno.Fragments
 {
     using Adaptors;
-    using Classes;
     using Java.Util;
     using Android.Support.V4.App;
     using Android.Content;
@@ -39,6 +38,51 @@ namespace lite.iscoutfmm2017.dalleno.Fragments
         public MainPlayerListFragment(List<Person> playerPeople)
         {
             this.PlayerPeople = playerPeople;
+        }
+
+        public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
+        {
+            // The layout keeps the filter section hidden until OpenFilters shows it.
+            this.view = inflater.Inflate(Resource.Layout.frag_player_list, container, false);
+            SetListView();
+            SetListViewClick(inflater);
+            this.view.FindViewById<Button>(Resource.Id.btnApplyFilter).Click += OnApplyFilterClick;
+            this.view.FindViewById<Button>(Resource.Id.btnResetFilter).Click += OnResetFilterClick;
+            this.view.FindViewById<Button>(Resource.Id.btnUpgrade).Click += OnUpgradeClick;
+            this.view.FindViewById<Button>(Resource.Id.btnUpgrade2).Click += OnUpgradeButton2Click;
+            this.view.FindViewById<Button>(Resource.Id.btnUpgrade3).Click += OnUpgradeButton3Click;
+            this.view.FindViewById<Button>(Resource.Id.btnUpgrade4).Click += OnUpgradeButton4Click;
+            return this.view;
+        }
+
+        /// <summary>
+        /// Shows the tapped person's details that the row leaves out. Position 0 is the header,
+        /// so the person is one place lower in the list shown.
+        /// </summary>
+        private void OnListItemClick(object sender, AdapterView.ItemClickEventArgs e)
+        {
+            if (e.Position < 1)
+            {
+                return;
+            }
+            Person person = (this.setList ? this.filterList : this.PlayerPeople)[e.Position - 1];
+            string nationality = person.NationalityName;
+            if (person.SecondNationalityName != null)
+            {
+                nationality += " / " + person.SecondNationalityName;
+            }
+            new Android.App.AlertDialog.Builder(base.Activity)
+                .SetTitle(person.FullName)
+                .SetMessage("Common name: " + (person.CommonName ?? "-")
+                    + "\nPosition: " + person.ScoutPosition
+                    + "\nBest foot: " + person.BestFoot
+                    + "\nNationality: " + nationality
+                    + "\nJob: " + person.Job + " (" + person.ClubRoleName + ")"
+                    + "\nValue: " + person.Value + "  Wage: " + person.Wage
+                    + "\nFavourite club: " + person.FavouriteClubName
+                    + "\nFavourite person: " + person.FavouritePersonName
+                    + "\nDisliked person: " + person.DislikedPersonName)
+                .Show();
         }
 
         /// <summary>

@@ -1,7 +1,6 @@
 namespace lite.iscoutfmm2017.dalleno.Fragments
 {
     using Adaptors;
-    using Classes;
     using Android.Content;
     using Android.Net;
     using Android.OS;
@@ -18,6 +17,14 @@ namespace lite.iscoutfmm2017.dalleno.Fragments
     {
         public View view;
         public ListView listView;
+
+        public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
+        {
+            this.view = inflater.Inflate(Resource.Layout.frag_short_list, container, false);
+            SetListView();
+            this.view.FindViewById<Button>(Resource.Id.btnUpgrade).Click += OnUpgradeClick;
+            return this.view;
+        }
 
         /// <summary>
         /// Needs this.view to be set first. The header is added here, and the adapter is assigned
