@@ -1025,7 +1025,7 @@ namespace lite.iscoutfmm2017.dalleno
                 }
 
                 if (person.FavouriteClub != -1) {
-                    person.FavouriteClubName = clubdata.Find (c => c.ID == person.FavouriteClub).ShortName;
+                    person.FavouriteClubName = clubdata.Find (c => c.ID == person.FavouriteClub).ShortName.Split (new[] { '\0' }, StringSplitOptions.RemoveEmptyEntries) [0];
                 }
 
                 // Age is the year difference less one when the game Day is below the birth Day.

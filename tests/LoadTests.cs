@@ -1,0 +1,40 @@
+using System.Linq;
+using Android;
+using lite.iscoutfmm2017.dalleno;
+using Xunit;
+
+public class LoadTests : AppTest
+{
+    [Fact]
+    public void LoadingASaveReadsItsPeopleClubsAndStaff()
+    {
+        string save = SaveFile.Write(Storage);
+        Start();
+        Run("dialog 1", "tap file_list_fragment_place 0");
+        var scout = (MainScoutActivity)Device.Top;
+        Assert.Equal(save, scout.path);
+        var alan = scout.playerPeople.Single(p => p.FirstName == "Alan");
+        Assert.Equal(("Alan Smith", "DLRC,MC/ST", "Mostly right", 26, "2.35M"), (alan.FullName, alan.ScoutPosition, alan.BestFoot, alan.Age, alan.shortValue));
+        Assert.Equal(("Northtown", "England", "Northtown/England", "Southport"), (alan.ClubName, alan.NationalityName, alan.Job, alan.FavouriteClubName));
+        var bob = scout.playerPeople.Single(p => p.FirstName == "Bob");
+        Assert.Equal(("Bobby", "Bob \"Bobby\" Jones", "GK", "Both", "450K"), (bob.FullName, bob.CommonName, bob.ScoutPosition, bob.BestFoot, bob.shortValue));
+        Assert.Equal(("ATT", "S"), (bob.StaffViewModel.StaffType, bob.StaffViewModel.StaffBadge));
+        // A coach alone is no non-player; Alan's physio role and Carl's scout and non-playing data each add a row.
+        Assert.Equal(new[] { "Alan Smith", "Carl Smithers", "Carl Smithers" }, scout.nonPlayerPeople.Select(p => p.FullName));
+        var carl = scout.nonPlayerPeople[1];
+        Assert.Equal(("YTH", "B", "CO", 120), (carl.StaffViewModel.StaffType, carl.StaffViewModel.StaffBadge, carl.ClubRoleShortName, (int)carl.NonPlayingData.CurrentAbility));
+        Assert.Equal(("FIT", "G"), (alan.StaffViewModel.StaffType, alan.StaffViewModel.StaffBadge));
+        Assert.Equal("Save Game Manager:  Jo Bloggs | Team Managing: Northtown", scout.GS);
+    }
+
+    [Fact]
+    public void ASurnameWithNoRecordEndsTheLoadWithTheErrorToastAndAnEmptyList()
+    {
+        SaveFile.Write(Storage, carlSurnameId: 9);
+        Start();
+        string screen = Run("dialog 1", "tap file_list_fragment_place 0");
+        Assert.StartsWith("== MainScoutActivity | Players\nlvPeople[0] Name | Club | Age | CA | PA | Value\ntoast: Load Error.", screen);
+        Assert.EndsWith("Load Failed.\ntoast: No players were loaded from this save.\n", screen);
+        Assert.True(Device.Running);
+    }
+}
