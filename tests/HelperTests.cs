@@ -1,0 +1,45 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using Android.App;
+using lite.iscoutfmm2017.dalleno.FMMObjects;
+using lite.iscoutfmm2017.dalleno.FMMUtils;
+using lite.iscoutfmm2017.dalleno.Fragments;
+using lite.iscoutfmm2017.dalleno.Helpers;
+using Xunit;
+
+public class HelperTests
+{
+    [Fact]
+    public void TheDatePickerGetsTheMonthLessOne()
+    {
+        var dialog = (DatePickerDialog)new DatePickerDialogFragment(null, new DateTime(2017, 3, 9), null).OnCreateDialog(null);
+        Assert.Equal((2017, 2, 9), (dialog.DatePicker.Year, dialog.DatePicker.Month, dialog.DatePicker.DayOfMonth));
+    }
+
+    [Fact]
+    public void AShortlistNameIsWrittenAsThePreamblePlus128Characters()
+    {
+        var stream = new MemoryStream();
+        new Shortlist { Name = "Alan Smith" }.Write(new BinaryWriter(stream));
+        byte[] bytes = stream.ToArray();
+        Assert.Equal(new byte[] { 0xEF, 0xBB, 0xBF }.Concat("Alan Smith"u8.ToArray()).Concat(new byte[118]), bytes);
+    }
+
+    [Fact]
+    public void GetDescriptionGivesTheLabelElseTheNameElseTheNumber()
+    {
+        Assert.Equal("P/C", Utils.GetDescription(Enums.PeopleShortRoles.PlayerCoach));
+        Assert.Equal("Gold", Utils.GetDescription(Enums.CoachBadge.Gold));
+        Assert.Equal("9", Utils.GetDescription((Enums.ScoutShortRoles)9));
+    }
+
+    [Fact]
+    public void ARGB1555WidensEachChannelAndTakesAlphaFromTheTopBit()
+    {
+        var converter = new ColorConverter();
+        Assert.Equal(Color.FromArgb(0, 255, 255, 255).ToArgb(), converter.FromARGB1555(0x7FFF).ToArgb());
+        Assert.Equal(Color.FromArgb(255, 132, 0, 8).ToArgb(), converter.FromARGB1555(0x8000 | 0x4000 | 0x0001).ToArgb());
+    }
+}
