@@ -136,11 +136,11 @@ namespace Android.App
 
 	public class Dialog : Java.Lang.Object
 	{
-		public Dialog(Context context) { }
+		internal Dialog(Context context) { }
 
 		public void Show() { Device.Dialog = this; }
 
-		public void Dismiss()
+		internal void Dismiss()
 		{
 			if (Device.Dialog == this) Device.Dialog = null;
 		}
@@ -157,7 +157,7 @@ namespace Android.App
 		string title, message;
 		View view;
 
-		protected AlertDialog(Context context) : base(context) { }
+		internal AlertDialog(Context context) : base(context) { }
 
 		public void SetTitle(string title) { this.title = title; }
 
@@ -179,12 +179,12 @@ namespace Android.App
 			return lines.Where(l => !string.IsNullOrEmpty(l));
 		}
 
-		/// <summary>Button 1 is the positive button (which -1), button 2 the negative one (which -2).</summary>
+		/// <summary>Button 1 is the one SetButton sets, button 2 the one SetButton2 sets.</summary>
 		internal override void Press(int button)
 		{
 			if (!buttons.ContainsKey(button)) base.Press(button);
 			Dismiss();
-			buttons[button].Item2?.Invoke(this, new DialogClickEventArgs(-button));
+			buttons[button].Item2?.Invoke(this, new DialogClickEventArgs());
 		}
 
 		public class Builder : Java.Lang.Object

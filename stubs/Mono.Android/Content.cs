@@ -42,11 +42,11 @@ namespace Android.Content
 	{
 		public const string ActionView = "android.intent.action.VIEW";
 		public const string ActionSend = "android.intent.action.SEND";
-		public const string ActionChooser = "android.intent.action.CHOOSER";
 		public const string ExtraEmail = "android.intent.extra.EMAIL";
 		public const string ExtraSubject = "android.intent.extra.SUBJECT";
-		public const string ExtraTitle = "android.intent.extra.TITLE";
-		public const string ExtraIntent = "android.intent.extra.INTENT";
+		const string ActionChooser = "android.intent.action.CHOOSER";
+		const string ExtraTitle = "android.intent.extra.TITLE";
+		const string ExtraIntent = "android.intent.extra.INTENT";
 
 		readonly Dictionary<string, object> extras = new Dictionary<string, object>();
 		internal readonly Type Component;
@@ -94,12 +94,7 @@ namespace Android.Content
 		}
 	}
 
-	public class DialogClickEventArgs : EventArgs
-	{
-		public DialogClickEventArgs(int which) { Which = which; }
-
-		public int Which { get; }
-	}
+	public class DialogClickEventArgs : EventArgs { }
 
 	/// <summary>Preferences are strings kept in one XML file under ANDROID_DATA.</summary>
 	public interface ISharedPreferences

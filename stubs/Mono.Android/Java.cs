@@ -26,15 +26,11 @@ namespace Java.Util
 {
 	public class Locale : Java.Lang.Object
 	{
-		readonly string name;
+		public Locale(string language) { }
 
-		public Locale(string language) { name = language; }
-
-		public Locale(string language, string country) { name = language + "_" + country; }
+		public Locale(string language, string country) { }
 
 		public static Locale Default { get; set; }
-
-		public override string ToString() { return name; }
 	}
 }
 

@@ -112,9 +112,9 @@ namespace Android.Content.Res
 			return id == null ? 0 : IdOf("Id", id.Substring(id.IndexOf('/') + 1));
 		}
 
-		public class NotFoundException : Exception
+		internal class NotFoundException : Exception
 		{
-			public NotFoundException(string message) : base(message) { }
+			internal NotFoundException(string message) : base(message) { }
 		}
 	}
 }

@@ -18,7 +18,7 @@ namespace Android.Support.V4.App
 
 		public FragmentActivity Activity { get; internal set; }
 
-		public View View { get; internal set; }
+		internal View View;
 
 		public virtual void OnCreate(Bundle savedInstanceState) { }
 

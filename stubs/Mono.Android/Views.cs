@@ -33,11 +33,9 @@ namespace Android.Views
 		/// <summary>The android:layout_gravity of a DrawerLayout's child: 0, or Left or Right for a drawer.</summary>
 		internal int LayoutGravity;
 
-		public View(Context context) { Context = context; }
+		internal int Id;
 
-		public Context Context { get; }
-
-		public int Id { get; set; }
+		public View(Context context) { }
 
 		public Java.Lang.Object Tag { get; set; }
 

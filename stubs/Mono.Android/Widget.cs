@@ -144,7 +144,7 @@ namespace Android.Widget
 		readonly Context context;
 		readonly int resource, textViewResourceId;
 
-		public ArrayAdapter(Context context, int resource, int textViewResourceId, IList objects)
+		internal ArrayAdapter(Context context, int resource, int textViewResourceId, IList objects)
 		{
 			this.context = context;
 			this.resource = resource;
