@@ -136,7 +136,10 @@ namespace Android.App
 
 	public class Dialog : Java.Lang.Object
 	{
-		internal Dialog(Context context) { }
+		/// <summary>The activity whose window shows the dialog.</summary>
+		internal readonly Context Owner;
+
+		internal Dialog(Context context) { Owner = context; }
 
 		public void Show() { Device.Dialog = this; }
 

@@ -23,6 +23,9 @@ namespace Android
 		internal static readonly List<string> Output = new List<string>();
 		internal static Dialog Dialog;
 
+		/// <summary>The open dialog, while the activity that shows it is on top.</summary>
+		static Dialog Shown { get { return Dialog != null && Dialog.Owner == Top ? Dialog : null; } }
+
 		/// <summary>False once the last activity has finished.</summary>
 		public static bool Running { get { return stack.Count > 0; } }
 
@@ -95,8 +98,8 @@ namespace Android
 					top.Tree().OfType<ViewPager>().First().CurrentItem = int.Parse(arg);
 					break;
 				case "dialog":
-					if (Dialog == null) throw new ArgumentException("no dialog is open");
-					Dialog.Press(int.Parse(arg));
+					if (Shown == null) throw new ArgumentException("no dialog is open");
+					Shown.Press(int.Parse(arg));
 					break;
 				case "rotate":
 					Rotate(top);
@@ -110,9 +113,9 @@ namespace Android
 		/// <summary>Back closes an open dialog; otherwise the key goes down and up to the activity.</summary>
 		static void Key(Activity top, Keycode keyCode)
 		{
-			if (keyCode == Keycode.Back && Dialog != null)
+			if (keyCode == Keycode.Back && Shown != null)
 			{
-				Dialog.Dismiss();
+				Shown.Dismiss();
 				return;
 			}
 			var down = new KeyEvent(keyCode);
@@ -132,7 +135,6 @@ namespace Android
 			var state = new Bundle();
 			top.SaveState(state);
 			stack.Remove(top);
-			Dialog = null;
 			Launch(top.GetType(), top.Intent, state);
 		}
 
@@ -176,8 +178,8 @@ namespace Android
 						.Select(i => Resources.App.NameOf(i.ItemId) + "=" + i.Title)));
 				top.MenuShown = false;
 			}
-			if (Dialog != null)
-				screen.AppendLine("dialog: " + string.Join("\n", Dialog.Lines()));
+			if (Shown != null)
+				screen.AppendLine("dialog: " + string.Join("\n", Shown.Lines()));
 			foreach (string line in Output) screen.AppendLine(line);
 			Output.Clear();
 			return screen.ToString();
