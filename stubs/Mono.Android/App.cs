@@ -66,18 +66,7 @@ namespace Android.App
 		internal void SaveState(Bundle outState) { OnSaveInstanceState(outState); }
 
 		/// <summary>Every view that a person sees, in layout order.</summary>
-		internal IEnumerable<View> Tree()
-		{
-			var stack = new Stack<View>();
-			if (Content != null) stack.Push(Content);
-			while (stack.Count > 0)
-			{
-				View view = stack.Pop();
-				if (view.Visibility != ViewStates.Visible) continue;
-				yield return view;
-				foreach (View child in view.Shown.Reverse()) stack.Push(child);
-			}
-		}
+		internal IEnumerable<View> Tree() { return View.Tree(Content); }
 
 		protected virtual void OnCreate(Bundle savedInstanceState) { }
 

@@ -168,9 +168,9 @@ namespace Android
 						foreach (View row in list.Rows())
 							screen.AppendLine(Resources.App.NameOf(list.Id) + "[" + position++ + "] " + string.Join(" | ", Texts(row)));
 					}
-					else if (Text(view) != null)
+					else if (Text(view) is string text)
 					{
-						screen.AppendLine(Text(view));
+						screen.AppendLine(text);
 					}
 				}
 				if (top.MenuShown)
@@ -196,8 +196,7 @@ namespace Android
 		/// <summary>The texts of a view and of the children shown in it, in layout order.</summary>
 		internal static IEnumerable<string> Texts(View view)
 		{
-			if (view.Visibility != ViewStates.Visible) return Enumerable.Empty<string>();
-			return new[] { Text(view) }.Where(t => t != null).Concat(view.Shown.SelectMany(Texts));
+			return View.Tree(view).Select(Text).Where(t => t != null);
 		}
 	}
 }

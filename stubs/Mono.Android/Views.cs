@@ -50,6 +50,13 @@ namespace Android.Views
 
 		internal virtual IEnumerable<View> Children { get { return Enumerable.Empty<View>(); } }
 
+		/// <summary>The root and every view shown in it, in layout order; hidden ones and theirs left out.</summary>
+		internal static IEnumerable<View> Tree(View root)
+		{
+			if (root == null || root.Visibility != ViewStates.Visible) return Enumerable.Empty<View>();
+			return new[] { root }.Concat(root.Shown.SelectMany(Tree));
+		}
+
 		public View FindViewById(int id)
 		{
 			return Id == id ? this : Children.Select(c => c.FindViewById(id)).FirstOrDefault(v => v != null);

@@ -92,15 +92,16 @@ namespace Android.Widget
 			return position < headers.Count ? null : Adapter.GetItem(position - headers.Count);
 		}
 
+		int ItemCount { get { return Adapter == null ? 0 : Adapter.Count; } }
+
 		internal IEnumerable<View> Rows()
 		{
-			int count = Adapter == null ? 0 : Adapter.Count;
-			return headers.Concat(Enumerable.Range(0, count).Select(i => Adapter.GetView(i, null, this)));
+			return headers.Concat(Enumerable.Range(0, ItemCount).Select(i => Adapter.GetView(i, null, this)));
 		}
 
 		internal void PerformItemClick(int position)
 		{
-			if (position < 0 || position >= Rows().Count())
+			if (position < 0 || position >= headers.Count + ItemCount)
 				throw new ArgumentException("no row " + position);
 			ItemClick?.Invoke(this, new ItemClickEventArgs(position));
 		}
