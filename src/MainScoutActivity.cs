@@ -1081,11 +1081,11 @@ namespace lite.iscoutfmm2017.dalleno
         }
 
 
-		protected void OnResume()
+		protected override void OnResume()
 		{
 			base.OnResume();
 		}
-		protected void OnRestart()
+		protected override void OnRestart()
 		{
 			base.OnRestart();
 			Reload();

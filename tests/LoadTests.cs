@@ -37,4 +37,16 @@ public class LoadTests : AppTest
         Assert.EndsWith("Load Failed.\ntoast: No players were loaded from this save.\n", screen);
         Assert.True(Device.Running);
     }
+
+    [Fact]
+    public void ComingBackToTheScoutScreenReloadsTheFilePicker()
+    {
+        SaveFile.Write(Storage);
+        Start();
+        Run("dialog 1", "tap file_list_fragment_place 0", "page 1");
+        string picker = Run("key home");
+        Assert.StartsWith("== MainFilePickerActivity | ", picker);
+        Assert.Contains("file_list_fragment_place[0] [lessicondocument] | career.sav\n", picker);
+        Assert.StartsWith("== MainScoutActivity | ", Run("tap file_list_fragment_place 0"));
+    }
 }

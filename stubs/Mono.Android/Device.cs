@@ -65,7 +65,7 @@ namespace Android
 			}
 		}
 
-		/// <summary>One host command: tap, type, menu, key, page, dialog or rotate.</summary>
+		/// <summary>One host command: tap, type, menu, key (back, menu or home), page, dialog or rotate.</summary>
 		public static void Run(string command)
 		{
 			string[] words = command.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
@@ -92,7 +92,10 @@ namespace Android
 					top.OnOptionsItemSelected(item);
 					break;
 				case "key":
-					Key(top, arg == "back" ? Keycode.Back : arg == "menu" ? Keycode.Menu : throw new ArgumentException("no key " + arg));
+					if (arg == "home")
+						top.Stopped = true; // the user leaves the app and comes back: Settle restarts it
+					else
+						Key(top, arg == "back" ? Keycode.Back : arg == "menu" ? Keycode.Menu : throw new ArgumentException("no key " + arg));
 					break;
 				case "page":
 					top.Tree().OfType<ViewPager>().First().CurrentItem = int.Parse(arg);
