@@ -80,7 +80,7 @@ namespace lite.iscoutfmm2017.dalleno
         {
             // Java default locale and resource configuration are set to en_GB before the layout
             // and strings load.
-            Java.Util.Locale newLocale = new Java.Util.Locale("en_GB");
+            Java.Util.Locale newLocale = new Java.Util.Locale("en", "GB");
             Java.Util.Locale.Default = newLocale;
 
             Android.Content.Res.Configuration config = new Android.Content.Res.Configuration { Locale = newLocale};
@@ -376,7 +376,7 @@ namespace lite.iscoutfmm2017.dalleno
         {
             // First pass, reading the save in order from the start. Windows-1252 maps each byte to
             // one character.
-            BinaryReader file = new BinaryReader (File.Open (path, FileMode.Open), Encoding.GetEncoding (1252));
+            using BinaryReader file = new BinaryReader (File.Open (path, FileMode.Open), Encoding.GetEncoding (1252));
             // The header is 256 text bytes holding date, " - ", manager and "(team)", then int32,
             // int32, int16 and int32.
             byte[] headerdata = file.ReadBytes (256);
@@ -402,7 +402,8 @@ namespace lite.iscoutfmm2017.dalleno
 
             // Separators '/', '-' and '.' are accepted. Each branch rewrites substr with '/',
             // which the later checks don't match, so only one branch applies. For " 12/08/17" Day
-            // is 12 and Year is 2017; Convert tolerates the leading space.
+            // is 224, the day of the year that 12 August is, as birth dates count it, and Year is
+            // 2017; Convert tolerates the leading space.
             if (substr.Contains ('/')) {
                 string[] gd4 = substr.Split ('/');
                 string gd1 = gd4 [0];
@@ -412,7 +413,7 @@ namespace lite.iscoutfmm2017.dalleno
 
                 substr = gd1 + "/" + gd2 + "/" + gd5;
 
-                gameDate =  new FMMDate (Convert.ToInt16(gd1), Convert.ToInt16(gd5));
+                gameDate =  new FMMDate ((short)new DateTime (Convert.ToInt16 (gd5), Convert.ToInt16 (gd2), Convert.ToInt16 (gd1)).DayOfYear, Convert.ToInt16(gd5));
             }
 
             if (substr.Contains ('-')) {
@@ -424,7 +425,7 @@ namespace lite.iscoutfmm2017.dalleno
 
                 substr = gd1 + "/" + gd2 + "/" + gd5;
 
-                gameDate = new FMMDate (Convert.ToInt16 (gd1), Convert.ToInt16 (gd5));
+                gameDate = new FMMDate ((short)new DateTime (Convert.ToInt16 (gd5), Convert.ToInt16 (gd2), Convert.ToInt16 (gd1)).DayOfYear, Convert.ToInt16 (gd5));
             }
 
             if (substr.Contains ('.')) {
@@ -436,7 +437,7 @@ namespace lite.iscoutfmm2017.dalleno
 
                 substr = gd1 + "/" + gd2 + "/" + gd5;
 
-                gameDate = new FMMDate (Convert.ToInt16 (gd1), Convert.ToInt16 (gd5));
+                gameDate = new FMMDate ((short)new DateTime (Convert.ToInt16 (gd5), Convert.ToInt16 (gd2), Convert.ToInt16 (gd1)).DayOfYear, Convert.ToInt16 (gd5));
             }
 
             // If no branch matched, gameDate is still null and this throws.
@@ -627,7 +628,7 @@ namespace lite.iscoutfmm2017.dalleno
                 // The file is decoded as single-byte 1252, so a match index equals its byte
                 // offset. The last occurrence of that word anchors the name tables. With no match,
                 // Max throws InvalidOperationException.
-                offsetlocations = (from Match m in Regex.Matches(Encoding.GetEncoding(1252).GetString(bytes), month)
+                offsetlocations = (from Match m in Regex.Matches(Encoding.GetEncoding(1252).GetString(bytes), Regex.Escape (month))
                                    select m.Index).ToList<int> ();
 
                 // From the last match the name tables start after 110 + 9 skipped bytes. Surnames,
@@ -734,12 +735,11 @@ namespace lite.iscoutfmm2017.dalleno
                     // Every person needs a surname row, or this throws.
                     p.SecondName = sName.Sname;
 
-                    // fName is used regardless of FirstNameID. With a common name, FullName is
-                    // just that name and CommonName becomes Jo "JB" Bloggs. Without one, FullName
-                    // is "Jo Bloggs".
+                    // With a common name, FullName is just that name and CommonName becomes
+                    // Jo "JB" Bloggs. Without one, FullName is "Jo Bloggs".
                     if (cName == null)
                     {
-                        p.FullName = fName.Fname + " " + sName.Sname;
+                        p.FullName = p.FirstName + " " + sName.Sname;
                     }
                     else {
                         p.CommonName = p.FirstName + " \"" + cName.Cname + "\" " + sName.Sname;
@@ -750,8 +750,10 @@ namespace lite.iscoutfmm2017.dalleno
 
             }
             catch { 
-                // On failure this returns before clubs, staff and the player and non-player lists
-                // are built, so they stay null when the pager adaptor is created.
+                // On failure this returns before clubs and staff are read, and the pager adaptor
+                // gets empty player and non-player lists.
+                playerPeople = new List<Person> ();
+                nonPlayerPeople = new List<Person> ();
                 Toast.MakeText (this, "Load Error. One of the following issues:\n-Human manager name to short\n-First Name/Surname is the same.\n-Save is corrupted.\nLoad Failed.", ToastLength.Long).Show ();
                 return;
             }

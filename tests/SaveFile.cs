@@ -13,7 +13,7 @@ static class SaveFile
 {
     static readonly string[] Strings = { "Alan", "Smith", "Bob", "Jones", "Carl", "Smithers", "Bobby" };
 
-    public static string Write(string folder, string name = "career.sav", short carlSurnameId = 2)
+    public static string Write(string folder, string name = "career.sav", short carlSurnameId = 2, short carlFirstNameId = 2)
     {
         var file = new MemoryStream();
         var w = new BinaryWriter(file);
@@ -36,7 +36,7 @@ static class SaveFile
         // first, second, common name ids, birth day, year, nation club, club, job, value, playing, non-playing, coach, scout, physio, favourite club
         Person(w, 0, 0, 0, -1, 150, 1990, 2, 10, 1, 2346, 0, -1, -1, -1, 0, 11);
         Person(w, 1, 1, 1, 0, 10, 1995, -1, 11, 3, 450, 1, -1, 0, -1, -1, -1);
-        Person(w, 2, 2, carlSurnameId, -1, 200, 1970, -1, 10, 2, 0, -1, 0, -1, 0, -1, -1);
+        Person(w, 2, carlFirstNameId, carlSurnameId, -1, 250, 1970, -1, 10, 2, 0, -1, 0, -1, 0, -1, -1);
 
         Count(w, 2);
         Player(w, 0, new sbyte[] { 1, 1, 16, 16, 18, 1, 1, 1, 1, 1, 17, 1, 1, 1, 19 }, 12, 20);

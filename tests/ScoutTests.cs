@@ -5,7 +5,7 @@ public class ScoutTests : AppTest
 {
     const string Purchase = "intent: android.intent.action.VIEW http://appsite.example/Apps/redirect2017.html\n";
     const string Upgrade = "intent: android.intent.action.VIEW http://upgrade.example/Apps/redirect2017.html\n";
-    const string Alan = "lvPeople[1] Alan Smith | Northtown | 26 | 130 | 170 | 2.35M\n";
+    const string Alan = "lvPeople[1] Alan Smith | Northtown | 27 | 130 | 170 | 2.35M\n";
     const string Bobby = "Bobby | Southport | 22 | 130 | 170 | 450K\n";
 
     string Open()
