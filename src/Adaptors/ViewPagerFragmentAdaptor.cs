@@ -51,7 +51,7 @@ namespace lite.iscoutfmm2017.dalleno.Adaptors
             /// The registry drops a fragment when the pager destroys it, so GetRegisteredFragment
             /// returns null for pages that are not live.
             /// </summary>
-            public override void DestroyItem(View container, int position, Java.Lang.Object @object)
+            public override void DestroyItem(ViewGroup container, int position, Java.Lang.Object @object)
             {
                 registeredFragments.Remove(position);
                 base.DestroyItem(container, position, @object);

@@ -109,9 +109,9 @@ namespace Android.Support.V4.App
 			return fragment;
 		}
 
-		public override void DestroyItem(View container, int position, Java.Lang.Object @object)
+		public override void DestroyItem(ViewGroup container, int position, Java.Lang.Object @object)
 		{
-			((ViewGroup)container).Views.Remove(((Fragment)@object).View);
+			container.Views.Remove(((Fragment)@object).View);
 		}
 
 		public override bool IsViewFromObject(View view, Java.Lang.Object @object)
@@ -132,7 +132,7 @@ namespace Android.Support.V4.View
 
 		public abstract Java.Lang.Object InstantiateItem(ViewGroup container, int position);
 
-		public abstract void DestroyItem(View container, int position, Java.Lang.Object @object);
+		public abstract void DestroyItem(ViewGroup container, int position, Java.Lang.Object @object);
 
 		public abstract bool IsViewFromObject(View view, Java.Lang.Object @object);
 	}
