@@ -67,7 +67,7 @@ namespace lite.iscoutfmm2017.dalleno
 			CheckFirstRun();
 
 			// sets English to be the default language, overriding the device default
-			Java.Util.Locale locale = new Java.Util.Locale("en_GB");
+			Java.Util.Locale locale = new Java.Util.Locale("en", "GB");
 			Java.Util.Locale.Default = locale;
 			var config = new global::Android.Content.Res.Configuration();
 			config.Locale = locale;
@@ -275,20 +275,20 @@ namespace lite.iscoutfmm2017.dalleno
 					return base.OnKeyDown(keyCode, e);
 				}
 			}
-			// Every key other than Back is reported as handled, so no other key reaches the base
-			// activity from here.
-			return true;
+			// Every key other than Back goes on to the base activity.
+			return base.OnKeyDown(keyCode, e);
 		}
 
 		//Used for the menu key abnd top menu function
 		public override bool OnKeyUp([GeneratedEnum] Keycode keyCode, KeyEvent e)
 		{
-			// The Menu key opens the options menu. Every key-up is reported as handled.
+			// The Menu key opens the options menu. Every other key-up goes on to the base activity.
 			if (e.KeyCode == Keycode.Menu)
 			{
 				this.OpenOptionsMenu();
+				return true;
 			}
-			return true;
+			return base.OnKeyUp(keyCode, e);
 		}
 
 		protected override void OnResume()
