@@ -19,12 +19,14 @@ public class HelperTests
     }
 
     [Fact]
-    public void AShortlistNameIsWrittenAsThePreamblePlus128Characters()
+    public void AShortlistNameIsWritten128BytesWideAndReadsBack()
     {
         var stream = new MemoryStream();
         new Shortlist { Name = "Alan Smith" }.Write(new BinaryWriter(stream));
-        byte[] bytes = stream.ToArray();
-        Assert.Equal(new byte[] { 0xEF, 0xBB, 0xBF }.Concat("Alan Smith"u8.ToArray()).Concat(new byte[118]), bytes);
+        new Shortlist { Name = "José Núñez" }.Write(new BinaryWriter(stream));
+        Assert.Equal(256, stream.Length);
+        var reader = new BinaryReader(new MemoryStream(stream.ToArray()));
+        Assert.Equal(("Alan Smith", "José Núñez"), (new Shortlist(reader).Name, new Shortlist(reader).Name));
     }
 
     [Fact]

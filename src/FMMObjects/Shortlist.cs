@@ -25,18 +25,17 @@ namespace lite.iscoutfmm2017.dalleno.FMMObjects
 		}
 		public void Write (BinaryWriter writer)
 		{
-			UTF8Encoding utf8 = new UTF8Encoding (true);
+			Encoding code = Encoding.GetEncoding (1252);
 
 			// The padding works out to exactly 128 characters: a 10-character name gets 118 NULs.
 			// A name already longer than 128 is left as it is.
 			int nameLength = Name.Length;
 			int ms_Difference = 128 - nameLength;
 			int finalValue =  nameLength + ms_Difference;
-			var nameBytesU = utf8.GetBytes (Name.PadRight (finalValue,'\0'));
+			var nameBytesU = code.GetBytes (Name.PadRight (finalValue,'\0'));
 
-			// A UTF-8 byte order mark is written before the padded name, so each record is the
-			// preamble plus the name bytes.
-			var x = utf8.GetPreamble().Concat(nameBytesU).ToArray();
+			// Written in code page 1252 with no preamble, as the reader constructor reads it back.
+			var x = nameBytesU;
 
 			writer.Write(x);
 		}
