@@ -18,6 +18,14 @@ namespace lite.iscoutfmm2017.dalleno.Fragments
         private DateTime _date;
         private readonly DatePickerDialog.IOnDateSetListener _listener;
 
+        /// <summary>
+        /// The system makes the fragment again through this one when it restores it, without the
+        /// context, date or listener.
+        /// </summary>
+        public DatePickerDialogFragment()
+        {
+        }
+
         public DatePickerDialogFragment(Context context, DateTime date, DatePickerDialog.IOnDateSetListener listener)
         {
             _context = context;
@@ -26,7 +34,7 @@ namespace lite.iscoutfmm2017.dalleno.Fragments
 
             // Sets the Java and .NET defaults to en-GB for the whole process, not just this
             // dialog.
-            Locale.Default = new Locale("en_GB", "");
+            Locale.Default = new Locale("en", "GB");
             CultureInfo.DefaultThreadCurrentCulture = System.Globalization.CultureInfo.CreateSpecificCulture("en-GB");
         }
 
@@ -34,10 +42,10 @@ namespace lite.iscoutfmm2017.dalleno.Fragments
         {
             // Set again here so the dialog is built under en-GB even if the defaults changed after
             // construction.
-            Locale.Default = new Java.Util.Locale("en_GB", "");
+            Locale.Default = new Java.Util.Locale("en", "GB");
             CultureInfo.DefaultThreadCurrentCulture = System.Globalization.CultureInfo.CreateSpecificCulture("en-GB");
             // Java months run 0 to 11, so a March date (Month 3) is passed as 2.
-            return new DatePickerDialog(_context, _listener, _date.Year, _date.Month - 1, _date.Day);
+            return new DatePickerDialog(_context ?? Activity, _listener, _date.Year, _date.Month - 1, _date.Day);
         }
     }
 }
