@@ -35,9 +35,7 @@ namespace lite.iscoutfmm2017.dalleno.FMMObjects
 			var nameBytesU = code.GetBytes (Name.PadRight (finalValue,'\0'));
 
 			// Written in code page 1252 with no preamble, as the reader constructor reads it back.
-			var x = nameBytesU;
-
-			writer.Write(x);
+			writer.Write(nameBytesU);
 		}
 	}
 }
