@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Text;
 using Android.App;
 using lite.iscoutfmm2017.dalleno.FMMObjects;
 using lite.iscoutfmm2017.dalleno.FMMUtils;
@@ -21,6 +22,8 @@ public class HelperTests
     [Fact]
     public void AShortlistNameIsWritten128BytesWideAndReadsBack()
     {
+        // Code page 1252, as the runtime registers it at start (this test starts no app).
+        Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
         var stream = new MemoryStream();
         new Shortlist { Name = "Alan Smith" }.Write(new BinaryWriter(stream));
         new Shortlist { Name = "José Núñez" }.Write(new BinaryWriter(stream));
