@@ -385,7 +385,6 @@ namespace lite.iscoutfmm2017.dalleno
             short PSINT2 = file.ReadInt16 ();
 
             string headerstring = Encoding.GetEncoding (1252).GetString (headerdata);
-            string headerstring2 = Encoding.GetEncoding (1252).GetString (headerdata);
 
             int PORIGSAVEOFFSET = file.ReadInt32 ();
 
@@ -405,39 +404,39 @@ namespace lite.iscoutfmm2017.dalleno
             // is 224, the day of the year that 12 August is, as birth dates count it, and Year is
             // 2017; Convert tolerates the leading space.
             if (substr.Contains ('/')) {
-                string[] gd4 = substr.Split ('/');
-                string gd1 = gd4 [0];
-                string gd2 = gd4 [1];
-                string gd3 = gd4 [2];
-                string gd5 = "20" + gd3;
+                string[] dateParts = substr.Split ('/');
+                string day = dateParts [0];
+                string month = dateParts [1];
+                string shortYear = dateParts [2];
+                string year = "20" + shortYear;
 
-                substr = gd1 + "/" + gd2 + "/" + gd5;
+                substr = day + "/" + month + "/" + year;
 
-                gameDate =  new FMMDate ((short)new DateTime (Convert.ToInt16 (gd5), Convert.ToInt16 (gd2), Convert.ToInt16 (gd1)).DayOfYear, Convert.ToInt16(gd5));
+                gameDate =  new FMMDate ((short)new DateTime (Convert.ToInt16 (year), Convert.ToInt16 (month), Convert.ToInt16 (day)).DayOfYear, Convert.ToInt16(year));
             }
 
             if (substr.Contains ('-')) {
-                string[] gd4 = substr.Split ('-');
-                string gd1 = gd4 [0];
-                string gd2 = gd4 [1];
-                string gd3 = gd4 [2];
-                string gd5 = "20" + gd3;
+                string[] dateParts = substr.Split ('-');
+                string day = dateParts [0];
+                string month = dateParts [1];
+                string shortYear = dateParts [2];
+                string year = "20" + shortYear;
 
-                substr = gd1 + "/" + gd2 + "/" + gd5;
+                substr = day + "/" + month + "/" + year;
 
-                gameDate = new FMMDate ((short)new DateTime (Convert.ToInt16 (gd5), Convert.ToInt16 (gd2), Convert.ToInt16 (gd1)).DayOfYear, Convert.ToInt16 (gd5));
+                gameDate = new FMMDate ((short)new DateTime (Convert.ToInt16 (year), Convert.ToInt16 (month), Convert.ToInt16 (day)).DayOfYear, Convert.ToInt16 (year));
             }
 
             if (substr.Contains ('.')) {
-                string[] gd4 = substr.Split ('.');
-                string gd1 = gd4 [0];
-                string gd2 = gd4 [1];
-                string gd3 = gd4 [2];
-                string gd5 = "20" + gd3;
+                string[] dateParts = substr.Split ('.');
+                string day = dateParts [0];
+                string month = dateParts [1];
+                string shortYear = dateParts [2];
+                string year = "20" + shortYear;
 
-                substr = gd1 + "/" + gd2 + "/" + gd5;
+                substr = day + "/" + month + "/" + year;
 
-                gameDate = new FMMDate ((short)new DateTime (Convert.ToInt16 (gd5), Convert.ToInt16 (gd2), Convert.ToInt16 (gd1)).DayOfYear, Convert.ToInt16 (gd5));
+                gameDate = new FMMDate ((short)new DateTime (Convert.ToInt16 (year), Convert.ToInt16 (month), Convert.ToInt16 (day)).DayOfYear, Convert.ToInt16 (year));
             }
 
             // If no branch matched, gameDate is still null and this throws.
@@ -450,11 +449,11 @@ namespace lite.iscoutfmm2017.dalleno
             int hmStart = headerstring.IndexOf (" - ") + 2;
             int hmEnd = headerstring.IndexOf ('(') - 1;
 
-            int tmStart = headerstring2.IndexOf ('(') + 1;
-            int tmEnd = headerstring2.IndexOf (')');
+            int tmStart = headerstring.IndexOf ('(') + 1;
+            int tmEnd = headerstring.IndexOf (')');
 
             string humanmanager = headerstring.Substring (hmStart, hmEnd - hmStart);
-            string teamyourmanaging = headerstring2.Substring (tmStart, tmEnd - tmStart);
+            string teamyourmanaging = headerstring.Substring (tmStart, tmEnd - tmStart);
 
             GS = "Save Game Manager: " + humanmanager + " | Team Managing: " + teamyourmanaging;
 
@@ -487,7 +486,7 @@ namespace lite.iscoutfmm2017.dalleno
             int POFFSETHUMANSAVEGAME = file.ReadInt32 ();
             int i = 0;
             int u = 0;
-            int umo = 0;
+            int zeroOffset = 0;
             string strCurrent = string.Empty;
             names = new List<Names> ();
 
@@ -498,12 +497,12 @@ namespace lite.iscoutfmm2017.dalleno
             while (i < POFFSETHUMANSAVEGAME) {
                 byte b = file.ReadByte ();
                 if (b == 0x00) {
-                    umo = i;
+                    zeroOffset = i;
                 }
                 if (b != 0x00) {
                     strCurrent = strCurrent + ((char)b);
                 } else {
-                    var offset = umo - strCurrent.Length;
+                    var offset = zeroOffset - strCurrent.Length;
 
                     names.Add (new Names
                     {
@@ -600,11 +599,11 @@ namespace lite.iscoutfmm2017.dalleno
             // Only 7 bytes precede the club count.
             file.ReadBytes (7);
             //Unknown
-            short teamctr_ = file.ReadInt16 ();
+            short teamctr = file.ReadInt16 ();
 
             var clubdata = new List<Club> ();
 
-            for (u = 0; teamctr_ > u; u ++) {
+            for (u = 0; teamctr > u; u ++) {
                 Club clb = new Club (file);
                 clubdata.Add (clb);
             }
@@ -621,14 +620,13 @@ namespace lite.iscoutfmm2017.dalleno
                 // The leading space makes the first split element empty, so element 1 is the first
                 // word of the manager's name ("Jo" above). A name with no word after that space
                 // throws IndexOutOfRange here.
-                string[] GSSplit = humanmanager.Split (' ');
-                int day = GSSplit.Count<string> ();
-                string month = GSSplit [1];
+                string[] managerWords = humanmanager.Split (' ');
+                string managerFirstWord = managerWords [1];
 
                 // The file is decoded as single-byte 1252, so a match index equals its byte
                 // offset. The last occurrence of that word anchors the name tables. With no match,
                 // Max throws InvalidOperationException.
-                offsetlocations = (from Match m in Regex.Matches(Encoding.GetEncoding(1252).GetString(bytes), Regex.Escape (month))
+                offsetlocations = (from Match m in Regex.Matches(Encoding.GetEncoding(1252).GetString(bytes), Regex.Escape (managerFirstWord))
                                    select m.Index).ToList<int> ();
 
                 // From the last match the name tables start after 110 + 9 skipped bytes. Surnames,
@@ -807,23 +805,23 @@ namespace lite.iscoutfmm2017.dalleno
                 }
             }
 
-            foreach (Club current3 in clubdata)
+            foreach (Club team in clubdata)
             {
                 // A team takes the ShortName of the first nation with the same Nation value. If
                 // none exists and Nation is not -1, this throws outside any catch.
-                Club nationShortName = nationList.Find(pl => pl.Nation == current3.Nation);
+                Club nation = nationList.Find(pl => pl.Nation == team.Nation);
 
-                if (current3.Nation == -1 ) 
+                if (team.Nation == -1 ) 
                 {
-                    current3.NationalityName = String.Empty;
+                    team.NationalityName = String.Empty;
                 }
                 else 
                 {
-                    current3.NationalityName = nationShortName.ShortName;
+                    team.NationalityName = nation.ShortName;
 
-                    if (nationShortName.Name == "Ireland(Pre - 1922)") 
+                    if (nation.Name == "Ireland(Pre - 1922)") 
                     {
-                        current3.NationalityName = "Ireland(Pre - 1922)";
+                        team.NationalityName = "Ireland(Pre - 1922)";
                     }
                 }
             }
