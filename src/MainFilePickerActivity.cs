@@ -360,7 +360,7 @@ namespace lite.iscoutfmm2017.dalleno
 			// The click handler passes the item's text, so its index in this freshly loaded array
 			// picks the action. Case numbers must follow the order of RightDrawerHelp. An unknown
 			// string gives -1 and falls to default.
-			int item = (int)drawerHelp.IndexOf(str);
+			int item = drawerHelp.IndexOf(str);
 			switch (item)
 			{
 				case 0://Tutorials

@@ -108,8 +108,8 @@ namespace lite.iscoutfmm2017.dalleno
             mLeftDrawer = FindViewById<ListView> (Resource.Id.drawer_left);
             mRightDrawer = FindViewById<ListView> (Resource.Id.drawer_right);
 
-            mLeftDrawer.Tag = (Java.Lang.Object)0;
-            mRightDrawer.Tag = (Java.Lang.Object)1;
+            mLeftDrawer.Tag = 0;
+            mRightDrawer.Tag = 1;
             SetSupportActionBar (mToolbar);
 
             SetLeftDraw ();
@@ -393,7 +393,7 @@ namespace lite.iscoutfmm2017.dalleno
             int gdStart = headerstring.IndexOf (" - ") - 9;
             int gdEnd = headerstring.IndexOf (" - ");
 
-            if (Convert.ToInt16 (gdStart) < 0) {
+            if (gdStart < 0) {
                 gdStart = 0;
             }
 
@@ -631,7 +631,7 @@ namespace lite.iscoutfmm2017.dalleno
 
                 // From the last match the name tables start after 110 + 9 skipped bytes. Surnames,
                 // first names and common names follow in that order.
-                b.BaseStream.Position = (long)offsetlocations.Max ();
+                b.BaseStream.Position = offsetlocations.Max ();
                 b.ReadBytes (110);
                 b.ReadBytes (9);
 
@@ -1012,9 +1012,9 @@ namespace lite.iscoutfmm2017.dalleno
 
                     // 2,345,678 shows as "2.35M", 450,000 as "450K" and 400 as "0K".
                     if (person.Value >= 1000000) {
-                        person.shortValue = Convert.ToString (Math.Round (person.Value / 1000000.0, 2) + "M");
+                        person.shortValue = Math.Round (person.Value / 1000000.0, 2) + "M";
                     } else {
-                        person.shortValue = Convert.ToString (Math.Round (person.Value / 1000.0, 0) + "K");
+                        person.shortValue = Math.Round (person.Value / 1000.0, 0) + "K";
                     }
                 }
 

@@ -51,7 +51,7 @@ namespace lite.iscoutfmm2017.dalleno.Adaptors
 				viewHolder.Age.Text = Convert.ToString (item.Age);
 				viewHolder.PA.Text = Convert.ToString (item.PA);
 				viewHolder.CA.Text = Convert.ToString (item.CA);
-                viewHolder.ShortValue.Text = Convert.ToString(item.shortValue);
+                viewHolder.ShortValue.Text = item.shortValue;
 			}
 			return view;
 		} 

@@ -85,8 +85,8 @@ namespace lite.iscoutfmm2017.dalleno.FMMObjects
             Colors[2] = c2fgnd;
             Colors[3] = c2bgnd;
 
-            ushort b = (ushort)0;
-            ushort w = (ushort)255;
+            ushort b = 0;
+            ushort w = 255;
             // If a kit's foreground equals its background, the foreground is replaced by 0, or by
             // 255 when it is already 0, so text stays visible.
             if (c1fgnd == c1bgnd) { if (c1fgnd != b) { c1fgnd = b; } else { c1fgnd = w; } };

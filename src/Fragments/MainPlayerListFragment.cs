@@ -129,7 +129,7 @@ namespace lite.iscoutfmm2017.dalleno.Fragments
         private void OnApplyFilterClick(object sender, EventArgs e)
         {
             this.inputName = this.view.FindViewById<EditText>(Resource.Id.inputName);
-            string iName = this.inputName.Text.ToString();
+            string iName = this.inputName.Text;
             // With an empty name, filterList is the PlayerPeople list itself and the full list is
             // shown.
             this.filterList = this.PlayerPeople;
