@@ -29,13 +29,10 @@ namespace lite.iscoutfmm2017.dalleno.FMMObjects
 
 			// The padding works out to exactly 128 characters: a 10-character name gets 118 NULs.
 			// A name already longer than 128 is left as it is.
-			int nameLength = Name.Length;
-			int ms_Difference = 128 - nameLength;
-			int finalValue =  nameLength + ms_Difference;
-			var nameBytesU = code.GetBytes (Name.PadRight (finalValue,'\0'));
+			var nameBytes = code.GetBytes (Name.PadRight (128,'\0'));
 
 			// Written in code page 1252 with no preamble, as the reader constructor reads it back.
-			writer.Write(nameBytesU);
+			writer.Write(nameBytes);
 		}
 	}
 }
