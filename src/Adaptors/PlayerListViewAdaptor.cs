@@ -61,8 +61,8 @@ namespace lite.iscoutfmm2017.dalleno.Adaptors
 				return _items == null ? 0 : _items.Count;
 			}
 		}
-		public override Person this [int FullName] { 
-			get {return _items [FullName];
+		public override Person this [int position] { 
+			get {return _items [position];
 			}
 		}
 	}

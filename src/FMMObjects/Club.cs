@@ -39,7 +39,7 @@ namespace lite.iscoutfmm2017.dalleno.FMMObjects
         public short Reputation;
         public byte SquadCount;
         public byte LastPosition;
-        public short AsssistantManagerCoachId;
+        public short AssistantManagerCoachId;
         public short CoachOneId;
         public short CoachTwoId;
         public short CoachThreeId;
@@ -124,7 +124,7 @@ namespace lite.iscoutfmm2017.dalleno.FMMObjects
             {
                 SquadList.Add(reader.ReadInt16());
             }
-            AsssistantManagerCoachId = reader.ReadInt16();
+            AssistantManagerCoachId = reader.ReadInt16();
             CoachOneId = reader.ReadInt16();
             CoachTwoId = reader.ReadInt16();
             CoachThreeId = reader.ReadInt16();
