@@ -372,6 +372,14 @@ namespace lite.iscoutfmm2017.dalleno
             SupportActionBar.SetTitle (title);
         }
 
+        /// <summary>
+        /// The game's date as birth dates count it: the day of the year, then the year.
+        /// </summary>
+        static FMMDate GameDateOf (string day, string month, string year)
+        {
+            return new FMMDate ((short)new DateTime (Convert.ToInt16 (year), Convert.ToInt16 (month), Convert.ToInt16 (day)).DayOfYear, Convert.ToInt16 (year));
+        }
+
         public void MainListLoader ()
         {
             // First pass, reading the save in order from the start. Windows-1252 maps each byte to
@@ -412,7 +420,7 @@ namespace lite.iscoutfmm2017.dalleno
 
                 substr = day + "/" + month + "/" + year;
 
-                gameDate =  new FMMDate ((short)new DateTime (Convert.ToInt16 (year), Convert.ToInt16 (month), Convert.ToInt16 (day)).DayOfYear, Convert.ToInt16(year));
+                gameDate = GameDateOf (day, month, year);
             }
 
             if (substr.Contains ('-')) {
@@ -424,7 +432,7 @@ namespace lite.iscoutfmm2017.dalleno
 
                 substr = day + "/" + month + "/" + year;
 
-                gameDate = new FMMDate ((short)new DateTime (Convert.ToInt16 (year), Convert.ToInt16 (month), Convert.ToInt16 (day)).DayOfYear, Convert.ToInt16 (year));
+                gameDate = GameDateOf (day, month, year);
             }
 
             if (substr.Contains ('.')) {
@@ -436,7 +444,7 @@ namespace lite.iscoutfmm2017.dalleno
 
                 substr = day + "/" + month + "/" + year;
 
-                gameDate = new FMMDate ((short)new DateTime (Convert.ToInt16 (year), Convert.ToInt16 (month), Convert.ToInt16 (day)).DayOfYear, Convert.ToInt16 (year));
+                gameDate = GameDateOf (day, month, year);
             }
 
             // If no branch matched, gameDate is still null and this throws.
